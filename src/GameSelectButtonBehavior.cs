@@ -1,0 +1,89 @@
+using UnityEngine;
+
+/// <summary>
+/// One script is shared by all menu buttons; inspector flags choose what each button does.
+/// </summary>
+public class GameSelectButtonBehavior : MonoBehaviour {
+	
+	public bool timed = false;
+	public bool point = false;
+	public bool stock = false;
+	public bool startGame = false;
+	public bool addValue = false;
+	public bool minusValue = false;
+	
+	void OnMouseEnter()
+	{
+		// Only the start and +/- buttons highlight on hover; the game-type buttons never do.
+		if (startGame || addValue || minusValue) {
+			renderer.material.color = Color.red;
+		}
+	}
+	
+	void OnMouseExit()
+	{
+		if (startGame || addValue || minusValue) {
+			renderer.material.color = Color.white;
+		}
+	}
+	
+	void OnMouseDown()
+	{
+		// The flags are checked independently, so a button with several flags set performs each of
+		// those actions.
+		if (timed)
+		{
+			// Requires an object tagged "GameSelect" that has a GameSelectMenu component.
+			GameObject temp = GameObject.FindGameObjectWithTag("GameSelect");
+			GameSelectMenu script = (GameSelectMenu)(temp.GetComponent(typeof(GameSelectMenu)));
+			// Game types are 1 for timed, 2 for points and 3 for stock; resetGameVariable runs
+			// after the type is set.
+			script.setGameType(1);
+			script.resetGameVariable();
+		}
+		if (point)
+		{
+			GameObject temp = GameObject.FindGameObjectWithTag("GameSelect");
+			GameSelectMenu script = (GameSelectMenu)(temp.GetComponent(typeof(GameSelectMenu)));
+			script.setGameType(2);
+			script.resetGameVariable();
+		}
+		if (stock)
+		{
+			GameObject temp = GameObject.FindGameObjectWithTag("GameSelect");
+			GameSelectMenu script = (GameSelectMenu)(temp.GetComponent(typeof(GameSelectMenu)));
+			script.setGameType(3);
+			script.resetGameVariable();
+		}
+		if(startGame)
+		{
+			GameObject temp1 = GameObject.FindGameObjectWithTag("MapSelect");
+			MapSelectMenu script1 = (MapSelectMenu)(temp1.GetComponent(typeof(MapSelectMenu)));
+			int currentMap = script1.getMap();
+			// Maps 1 to 3 load their scenes; any other map number leaves the start button doing
+			// nothing.
+			if(currentMap == 1)
+			{
+				Application.LoadLevel("TestStage1");
+			}
+			else if(currentMap == 2)
+			{
+				Application.LoadLevel("GalrivelTestStage");
+			}else if (currentMap == 3) {
+				Application.LoadLevel ("IxmelixTestStage");
+			}
+		}
+		if (addValue)
+		{
+			GameObject temp = GameObject.FindGameObjectWithTag("GameSelect");
+			GameSelectMenu script = (GameSelectMenu)(temp.GetComponent(typeof(GameSelectMenu)));
+			script.incrementVariable();
+		}
+		if (minusValue)
+		{
+			GameObject temp = GameObject.FindGameObjectWithTag("GameSelect");
+			GameSelectMenu script = (GameSelectMenu)(temp.GetComponent(typeof(GameSelectMenu)));
+			script.decrementVariable();
+		}
+	}
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the lives left for the object tagged "Player1", refreshed every frame.
+/// </summary>
+public class PlayerOneLivesHUD : MonoBehaviour
+{
+		
+	GameObject player;
+	PlayerStatus playerStatus;
+	
+	// Use this for initialization
+	void Start ()
+	{
+		player = GameObject.FindGameObjectWithTag ("Player1");
+		// Start assumes the "Player1" object exists and has a PlayerStatus component.
+		playerStatus = (PlayerStatus)(player.GetComponent (typeof(PlayerStatus)));
+		
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		guiText.text = "Lives: " + playerStatus.getLivesRemaining ();
+	}
+}

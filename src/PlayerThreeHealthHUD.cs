@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the health of the object tagged "Player3", refreshed every frame.
+/// </summary>
+public class PlayerThreeHealthHUD : MonoBehaviour {
+	
+	GameObject player;
+	PlayerStatus playerStatus;
+	
+	// Use this for initialization
+	void Start () {
+		player = GameObject.FindGameObjectWithTag("Player3");
+		// Start assumes an object tagged "Player3" exists and carries a PlayerStatus component.
+		playerStatus = (PlayerStatus)(player.GetComponent(typeof(PlayerStatus)));
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		guiText.text = "Health: " + playerStatus.getHealth();
+	}
+}

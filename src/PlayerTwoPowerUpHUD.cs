@@ -1,0 +1,66 @@
+using UnityEngine;
+
+/// <summary>
+/// Spawns an icon for the current power-up of the object tagged "Player2" while the shared drawIcon
+/// flag is set.
+/// </summary>
+public class PlayerTwoPowerUpHUD : MonoBehaviour
+{
+	
+	GameObject player;
+	PlayerStatus playerStatus;
+	private bool hasPowerUp=false;
+	private GameObject powerup;
+	public GUITexture[] powerUpIcons;
+	public float timeStamp;
+	public static bool drawIcon=false;
+	// Use this for initialization
+	void Start ()
+	{
+		player = GameObject.FindGameObjectWithTag ("Player2");
+		playerStatus = (PlayerStatus)(player.GetComponent (typeof(PlayerStatus)));
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+			// Only the values 1 to 5 match a case, and power-up n uses powerUpIcons[n-1].
+			if (playerStatus.getPowerUpInt () > 0&&drawIcon==true) {
+				int powerUp=playerStatus.getPowerUpInt();
+				switch(powerUp){
+				case 1:
+					powerup = Instantiate (powerUpIcons[0]) as GameObject;
+					// drawIcon stays set, so an icon is spawned again on every frame while the
+					// power-up lasts.
+					timeStamp=Time.time;
+					break;
+				case 2:
+					powerup = Instantiate (powerUpIcons[1]) as GameObject;
+					timeStamp=Time.time;
+					break;
+				case 3:
+					powerup = Instantiate (powerUpIcons[2]) as GameObject;
+					timeStamp=Time.time;
+					break;
+				case 4:
+					powerup = Instantiate (powerUpIcons[3]) as GameObject;
+					timeStamp=Time.time;
+					break;
+				case 5:
+					powerup = Instantiate (powerUpIcons[4]) as GameObject;
+					timeStamp=Time.time;
+					break;
+			}
+
+		}
+	}
+
+	
+	private void DisableAllIcons()
+	{
+	}
+	
+	public void setHasPowerUp(){
+		this.hasPowerUp = true;
+	}
+}

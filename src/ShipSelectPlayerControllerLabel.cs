@@ -1,0 +1,92 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows one player's input method on this object's TextMesh. Which player it follows depends on
+/// which of p1 to p4 is set. Codes are 2 = mouse, 3 = joystick and 4 = computer; any other code
+/// leaves the existing text unchanged.
+/// </summary>
+public class ShipSelectPlayerControllerLabel : MonoBehaviour
+{
+	public bool p1;
+	public bool p2;
+	public bool p3;
+	public bool p4;
+	
+	// Use this for initialization
+	void Start ()
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		if (p1)
+		{
+			TextMesh testt = (TextMesh)GetComponent(typeof(TextMesh));
+			if (ShipSelectMenu.player1Controls == 2)
+			{
+				testt.text = "Mouse";
+			}
+			else if (ShipSelectMenu.player1Controls == 3)
+			{
+				testt.text = "Joystick 1";
+			}
+			else if (ShipSelectMenu.player1Controls == 4)
+			{
+				testt.text = "Computer";
+			}
+		}
+		
+		if (p2)
+		{
+			TextMesh testt = (TextMesh)GetComponent(typeof(TextMesh));
+			if (ShipSelectMenu.player2Controls == 2)
+			{
+				testt.text = "Mouse";
+			}
+			else if (ShipSelectMenu.player2Controls == 3)
+			{
+				testt.text = "Joystick 2";
+			}
+			else if (ShipSelectMenu.player2Controls == 4)
+			{
+				testt.text = "Computer";
+			}
+		}
+		
+		if (p3)
+		{
+			TextMesh testt = (TextMesh)GetComponent(typeof(TextMesh));
+			if (ShipSelectMenu.player3Controls == 2)
+			{
+				testt.text = "Mouse";
+			}
+			else if (ShipSelectMenu.player3Controls == 3)
+			{
+				testt.text = "Joystick 3";
+			}
+			else if (ShipSelectMenu.player3Controls == 4)
+			{
+				testt.text = "Computer";
+			}
+		}
+		
+		if (p4)
+		{
+			TextMesh testt = (TextMesh)GetComponent(typeof(TextMesh));
+			if (ShipSelectMenu.player4Controls == 2)
+			{
+				testt.text = "Mouse";
+			}
+			else if (ShipSelectMenu.player4Controls == 3)
+			{
+				testt.text = "Joystick 4";
+			}
+			else if (ShipSelectMenu.player4Controls == 4)
+			{
+				testt.text = "Computer";
+			}
+		}
+	}
+}
