@@ -43,10 +43,10 @@ public class AI : MonoBehaviour
 						string player4ship;
 						// The menu stores ship indices from 0, and the prefab names count from 1;
 						// for example, index 0 gives "Ship1R(Clone)".
-						player1ship = (ShipSelectMenu.player1Ship + 1).ToString ();
-						player2ship = (ShipSelectMenu.player2Ship + 1).ToString ();
-						player3ship = (ShipSelectMenu.player3Ship + 1).ToString ();
-						player4ship = (ShipSelectMenu.player4Ship + 1).ToString ();
+						player1ship = (ShipInputSelectGUI.player1Ship + 1).ToString ();
+						player2ship = (ShipInputSelectGUI.player2Ship + 1).ToString ();
+						player3ship = (ShipInputSelectGUI.player3Ship + 1).ToString ();
+						player4ship = (ShipInputSelectGUI.player4Ship + 1).ToString ();
 						ship1 = GameObject.Find ("Ship" + player1ship + "R(Clone)");
 						ship2 = GameObject.Find ("Ship" + player2ship + "B(Clone)");
 						// Ships 3 and 4 stay null in games with fewer players, and AIRoutine then

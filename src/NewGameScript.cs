@@ -102,20 +102,14 @@ public class NewGameScript : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Start copies each player's control choice from ShipSelectMenu, then spawns each ship with
-	/// its HUD in player order. Control codes are 0 for no ship, 1 keyboard, 2 mouse, 3 joystick
+	/// Start spawns each ship with its HUD in player order, from the choices made on the ship
+	/// select screen. Control codes are 0 for no ship, 1 keyboard, 2 mouse, 3 joystick
 	/// and 4 computer; any other value also spawns nothing.
 	/// </summary>
 	void Start() 
 
  {
 		
-	// These static copies are what the rest of the match reads. PlayerNumberSelectGUI resets them
-	// to 0 each time its menu is drawn.
-	Player1Controls = ShipSelectMenu.player1Controls;
-	Player2Controls = ShipSelectMenu.player2Controls;
-	Player3Controls = ShipSelectMenu.player3Controls;
-	Player4Controls = ShipSelectMenu.player4Controls;
 
     /*This code chunk create an instance of the map (level) and stores it in a variable called mapStage. Then it assigns the tag 
 	"Map" to the newly created object.*/
@@ -147,17 +141,17 @@ public class NewGameScript : MonoBehaviour {
 	
 	
 	//Instantiates the prefab depending on the chosen ship.
-	if(ShipSelectMenu.player1Ship == 0)
+	if(ShipInputSelectGUI.player1Ship == 0)
 	{
 		// Ship choice 0, 1 and 2 select the first three red prefabs. Any other value, including
 		// out-of-range ones, falls through to the fourth.
 		PlayerPrefab = Ship1R;
 	}
-	else if(ShipSelectMenu.player1Ship == 1)
+	else if(ShipInputSelectGUI.player1Ship == 1)
 	{
 		PlayerPrefab = Ship2R;
 	}
-	else if(ShipSelectMenu.player1Ship == 2)
+	else if(ShipInputSelectGUI.player1Ship == 2)
 	{
 		PlayerPrefab = Ship3R;
 	}
@@ -282,15 +276,15 @@ public class NewGameScript : MonoBehaviour {
 
 
 //Repeat the same code for player 2
-	if(ShipSelectMenu.player2Ship == 0)
+	if(ShipInputSelectGUI.player2Ship == 0)
 	{
 		PlayerPrefab2 = Ship1B;
 	}
-	else if(ShipSelectMenu.player2Ship == 1)
+	else if(ShipInputSelectGUI.player2Ship == 1)
 	{
 		PlayerPrefab2 = Ship2B;
 	}
-	else if(ShipSelectMenu.player2Ship == 2)
+	else if(ShipInputSelectGUI.player2Ship == 2)
 	{
 		PlayerPrefab2 = Ship3B;
 	}
@@ -392,15 +386,15 @@ public class NewGameScript : MonoBehaviour {
 	}
 
 //Repeat the same code for player 3
-	if(ShipSelectMenu.player3Ship == 0)
+	if(ShipInputSelectGUI.player3Ship == 0)
 	{
 		PlayerPrefab3 = Ship1G;
 	}
-	else if(ShipSelectMenu.player3Ship == 1)
+	else if(ShipInputSelectGUI.player3Ship == 1)
 	{
 		PlayerPrefab3 = Ship2G;
 	}
-	else if(ShipSelectMenu.player3Ship == 2)
+	else if(ShipInputSelectGUI.player3Ship == 2)
 	{
 		PlayerPrefab3 = Ship3G;
 	}
@@ -499,15 +493,15 @@ public class NewGameScript : MonoBehaviour {
 	}
 	
 	//Repeat the same code for Player4
-	if(ShipSelectMenu.player4Ship == 0)
+	if(ShipInputSelectGUI.player4Ship == 0)
 	{
 		PlayerPrefab4 = Ship1Y;
 	}
-	else if(ShipSelectMenu.player4Ship == 1)
+	else if(ShipInputSelectGUI.player4Ship == 1)
 	{
 		PlayerPrefab4 = Ship2Y;
 	}
-	else if(ShipSelectMenu.player4Ship == 2)
+	else if(ShipInputSelectGUI.player4Ship == 2)
 	{
 		PlayerPrefab4 = Ship3Y;
 	}

@@ -33,16 +33,10 @@ public class PlayerNumberSelectGUI : MonoBehaviour {
 	
 {
 	   //This code resets all the values for controls in Local Game.
-       ShipSelectMenu.player1Ship = 0;
-		ShipSelectMenu.player2Ship = 0;
-		ShipSelectMenu.player3Ship = 0;
-		ShipSelectMenu.player4Ship = 0;
-		
-		// Every player's control choice defaults to 3, which is joystick control.
-		ShipSelectMenu.player1Controls = 3;
-		ShipSelectMenu.player2Controls = 3;
-		ShipSelectMenu.player3Controls = 3;
-		ShipSelectMenu.player4Controls = 3;
+       ShipInputSelectGUI.player1Ship = 0;
+		ShipInputSelectGUI.player2Ship = 0;
+		ShipInputSelectGUI.player3Ship = 0;
+		ShipInputSelectGUI.player4Ship = 0;
 		
 		NewGameScript.Player1Controls = 0;
 	    NewGameScript.Player2Controls = 0;

@@ -24,15 +24,15 @@ public class ShipSelectPlayerControllerLabel : MonoBehaviour
 		if (p1)
 		{
 			TextMesh testt = (TextMesh)GetComponent(typeof(TextMesh));
-			if (ShipSelectMenu.player1Controls == 2)
+			if (NewGameScript.Player1Controls == 2)
 			{
 				testt.text = "Mouse";
 			}
-			else if (ShipSelectMenu.player1Controls == 3)
+			else if (NewGameScript.Player1Controls == 3)
 			{
 				testt.text = "Joystick 1";
 			}
-			else if (ShipSelectMenu.player1Controls == 4)
+			else if (NewGameScript.Player1Controls == 4)
 			{
 				testt.text = "Computer";
 			}
@@ -41,15 +41,15 @@ public class ShipSelectPlayerControllerLabel : MonoBehaviour
 		if (p2)
 		{
 			TextMesh testt = (TextMesh)GetComponent(typeof(TextMesh));
-			if (ShipSelectMenu.player2Controls == 2)
+			if (NewGameScript.Player2Controls == 2)
 			{
 				testt.text = "Mouse";
 			}
-			else if (ShipSelectMenu.player2Controls == 3)
+			else if (NewGameScript.Player2Controls == 3)
 			{
 				testt.text = "Joystick 2";
 			}
-			else if (ShipSelectMenu.player2Controls == 4)
+			else if (NewGameScript.Player2Controls == 4)
 			{
 				testt.text = "Computer";
 			}
@@ -58,15 +58,15 @@ public class ShipSelectPlayerControllerLabel : MonoBehaviour
 		if (p3)
 		{
 			TextMesh testt = (TextMesh)GetComponent(typeof(TextMesh));
-			if (ShipSelectMenu.player3Controls == 2)
+			if (NewGameScript.Player3Controls == 2)
 			{
 				testt.text = "Mouse";
 			}
-			else if (ShipSelectMenu.player3Controls == 3)
+			else if (NewGameScript.Player3Controls == 3)
 			{
 				testt.text = "Joystick 3";
 			}
-			else if (ShipSelectMenu.player3Controls == 4)
+			else if (NewGameScript.Player3Controls == 4)
 			{
 				testt.text = "Computer";
 			}
@@ -75,15 +75,15 @@ public class ShipSelectPlayerControllerLabel : MonoBehaviour
 		if (p4)
 		{
 			TextMesh testt = (TextMesh)GetComponent(typeof(TextMesh));
-			if (ShipSelectMenu.player4Controls == 2)
+			if (NewGameScript.Player4Controls == 2)
 			{
 				testt.text = "Mouse";
 			}
-			else if (ShipSelectMenu.player4Controls == 3)
+			else if (NewGameScript.Player4Controls == 3)
 			{
 				testt.text = "Joystick 4";
 			}
-			else if (ShipSelectMenu.player4Controls == 4)
+			else if (NewGameScript.Player4Controls == 4)
 			{
 				testt.text = "Computer";
 			}
