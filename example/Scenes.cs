@@ -134,6 +134,7 @@ public static class Scenes
 		make("GameSelectMenu", "GameSelect").AddComponent<GameSelectMenu>();
 		make("MapSelectMenu", "MapSelect").AddComponent<MapSelectMenu>();
 		GameObject menu = at(make("Menu"), -150, 0, 0);
+		menu.AddComponent<Renderer>();
 		menu.AddComponent<MapModeMenuBehavior>();
 		button(menu, "Timed", "TimedMatchButton").timed = true;
 		button(menu, "Points", "PointMatchButton").point = true;
@@ -141,6 +142,8 @@ public static class Scenes
 		button(menu, "Start", "Untagged").startGame = true;
 		button(menu, "+", "Untagged").addValue = true;
 		button(menu, "-", "Untagged").minusValue = true;
+		button(menu, "NextMap", "Untagged").nextMap = true;
+		button(menu, "PreviousMap", "Untagged").previousMap = true;
 		make("GameVariableLabel", "Untagged", menu).AddComponent<TextMesh>().gameObject.AddComponent<GameVariableLabel>();
 		make("GameVariable", "Untagged", menu).AddComponent<TextMesh>().gameObject.AddComponent<GameVariable>();
 		GameObject picture = make("MapPicture", "Untagged", menu);

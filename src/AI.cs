@@ -91,17 +91,17 @@ public class AI : MonoBehaviour
 		
 		
 				if (enemy1 != null) {
-						// Distance is measured in the x/y plane only; z is ignored.
-						dist1 = Mathf.Sqrt (Mathf.Pow (computer.transform.position.x - enemy1.transform.position.x, 2) + Mathf.Pow (computer.transform.position.y - enemy1.transform.position.y, 2));
+						// Distance is measured in the x/z plane only; y, the height, is ignored.
+						dist1 = Mathf.Sqrt (Mathf.Pow (computer.transform.position.x - enemy1.transform.position.x, 2) + Mathf.Pow (computer.transform.position.z - enemy1.transform.position.z, 2));
 				}
 				if (PlayerNumberSelectGUI.numPlayers > 2) {
 						if (enemy2 != null) {
-								dist2 = Mathf.Sqrt (Mathf.Pow (computer.transform.position.x - enemy2.transform.position.x, 2) + Mathf.Pow (computer.transform.position.y - enemy2.transform.position.y, 2));
+								dist2 = Mathf.Sqrt (Mathf.Pow (computer.transform.position.x - enemy2.transform.position.x, 2) + Mathf.Pow (computer.transform.position.z - enemy2.transform.position.z, 2));
 						}
 				}
 				if (PlayerNumberSelectGUI.numPlayers > 3) {
 						if (enemy3 != null) {
-								dist3 = Mathf.Sqrt (Mathf.Pow (computer.transform.position.x - enemy3.transform.position.x, 2) + Mathf.Pow (computer.transform.position.y - enemy3.transform.position.y, 2));
+								dist3 = Mathf.Sqrt (Mathf.Pow (computer.transform.position.x - enemy3.transform.position.x, 2) + Mathf.Pow (computer.transform.position.z - enemy3.transform.position.z, 2));
 						}
 				}
 				// Ties resolve to enemy1 first, then enemy2. If every enemy is missing, all three
@@ -119,10 +119,9 @@ public class AI : MonoBehaviour
 						computer.rigidbody.AddRelativeForce (new Vector3 (0f, 0f, .15f * (computer.rigidbody.velocity.z + maxspeed * ((Random.Range(8, 10)/10f)))), ForceMode.VelocityChange);
 								}
 						} else if (dist1 < T2) {
-								// Aims at position minus twice the enemy's position; this only
-								// points directly away from the enemy when the enemy is at the
-								// origin.
-								computer.transform.LookAt (computer.transform.position - 2 * enemy1.transform.position);
+								// Looks at the point mirrored through this ship, straight away
+								// from the enemy.
+								computer.transform.LookAt (2 * computer.transform.position - enemy1.transform.position);
 								computer.rigidbody.AddRelativeForce (0f, 0f, acceleration);
 						} else if (dist1 < T3) {
 								computer.transform.LookAt (enemy1.transform.position);
@@ -133,9 +132,9 @@ public class AI : MonoBehaviour
 										// The bullet spawns 15 units behind the ship's forward
 										// axis, in local space.
 										GameObject bullet = Instantiate (projectile, computer.transform.TransformPoint (Vector3.forward * -15), computer.transform.rotation) as GameObject;
-										// The bullet takes the tag of this AI object, not the tag
-										// of the firing ship.
-										bullet.transform.tag = this.gameObject.transform.tag;
+										// The bullet takes the firing ship's tag, so its hits are
+										// credited to that ship.
+										bullet.transform.tag = computer.transform.tag;
 										Destroy (bullet, secondsUntilProjectileIsDestroyed);
 								}
 						} else {
@@ -149,14 +148,14 @@ public class AI : MonoBehaviour
 						computer.rigidbody.AddRelativeForce (new Vector3 (0f, 0f, .15f * (computer.rigidbody.velocity.z + maxspeed * ((Random.Range(8, 10) / 10f)))), ForceMode.VelocityChange);
 								}
 						} else if (dist2 < T2) {
-								computer.transform.LookAt (computer.transform.position - 2 * enemy2.transform.position);
+								computer.transform.LookAt (2 * computer.transform.position - enemy2.transform.position);
 								computer.rigidbody.AddRelativeForce (0f, 0f, acceleration);
 						} else if (dist2 < T3) {
 								computer.transform.LookAt (enemy2.transform.position);
 								computer.rigidbody.AddRelativeForce (0f, 0f, acceleration);
 								if (Random.Range (1, 61) == 60) {
 										GameObject bullet = Instantiate (projectile, computer.transform.TransformPoint (Vector3.forward * -15), computer.transform.rotation) as GameObject;
-										bullet.transform.tag = this.gameObject.transform.tag;
+										bullet.transform.tag = computer.transform.tag;
 										Destroy (bullet, secondsUntilProjectileIsDestroyed);
 								}
 						} else {
@@ -170,14 +169,14 @@ public class AI : MonoBehaviour
 						computer.rigidbody.AddRelativeForce (new Vector3 (0f, 0f, .15f * (computer.rigidbody.velocity.z + maxspeed * ((Random.Range(8, 10) / 10f)))), ForceMode.VelocityChange);
 								}
 						} else if (dist3 < T2) {
-								computer.transform.LookAt (computer.transform.position - 2 * enemy3.transform.position);
+								computer.transform.LookAt (2 * computer.transform.position - enemy3.transform.position);
 								computer.rigidbody.AddRelativeForce (0f, 0f, acceleration);
 						} else if (dist3 < T3) {
 								computer.transform.LookAt (enemy3.transform.position);
 								computer.rigidbody.AddRelativeForce (0f, 0f, acceleration);
 								if (Random.Range (1, 61) == 60) {
 										GameObject bullet = Instantiate (projectile, computer.transform.TransformPoint (Vector3.forward * -15), computer.transform.rotation) as GameObject;
-										bullet.transform.tag = this.gameObject.transform.tag;
+										bullet.transform.tag = computer.transform.tag;
 										Destroy (bullet, secondsUntilProjectileIsDestroyed);
 								}
 						} else {

@@ -11,6 +11,8 @@ public class GameSelectButtonBehavior : MonoBehaviour {
 	public bool startGame = false;
 	public bool addValue = false;
 	public bool minusValue = false;
+	public bool nextMap = false;
+	public bool previousMap = false;
 	
 	void OnMouseEnter()
 	{
@@ -84,6 +86,18 @@ public class GameSelectButtonBehavior : MonoBehaviour {
 			GameObject temp = GameObject.FindGameObjectWithTag("GameSelect");
 			GameSelectMenu script = (GameSelectMenu)(temp.GetComponent(typeof(GameSelectMenu)));
 			script.decrementVariable();
+		}
+		if (nextMap)
+		{
+			GameObject temp = GameObject.FindGameObjectWithTag("MapSelect");
+			MapSelectMenu script = (MapSelectMenu)(temp.GetComponent(typeof(MapSelectMenu)));
+			script.incrementMap();
+		}
+		if (previousMap)
+		{
+			GameObject temp = GameObject.FindGameObjectWithTag("MapSelect");
+			MapSelectMenu script = (MapSelectMenu)(temp.GetComponent(typeof(MapSelectMenu)));
+			script.decrementMap();
 		}
 	}
 }

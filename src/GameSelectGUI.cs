@@ -28,6 +28,9 @@ public class GameSelectGUI : MonoBehaviour {
 		{
 			buttonSound.loop = false;
 			buttonSound.Play();
+			// The stage's Timer times the match from GameSelectMenu.
+			GameSelectMenu.gameType = 1;
+			GameSelectMenu.gameVariable = matchTime;
 			Application.LoadLevel("TestStage");
 		}
 		

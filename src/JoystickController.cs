@@ -34,6 +34,7 @@ public class JoystickController : MonoBehaviour {
 	
 	void Start () {
 		playerStatus = (PlayerStatus) gameObject.GetComponent(typeof(PlayerStatus));
+		player = playerStatus.tag;
 	}
 	
 	// Update is called once per frame

@@ -35,6 +35,7 @@ public class JoystickController2 : MonoBehaviour
 	{
 		// Update reads playerStatus every frame, so PlayerStatus has to be on this GameObject.
 		playerStatus = (PlayerStatus) this.gameObject.GetComponent (typeof(PlayerStatus));
+		player = playerStatus.tag;
 	}
 
 

@@ -33,6 +33,7 @@ public class JoystickController3 : MonoBehaviour
 	{
 		// Update reads playerStatus every frame, so PlayerStatus has to be on this GameObject.
 		playerStatus = (PlayerStatus) this.gameObject.GetComponent (typeof(PlayerStatus));
+		player = playerStatus.tag;
 	}
 
 

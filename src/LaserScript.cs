@@ -47,7 +47,7 @@ public class LaserScript : MonoBehaviour
 	public int getAttacker(){
 		// Stays 0 when the tag matches none of the values below.
 		int whoIsMyDaddy = 0;
-		if(tag == "Player 1")
+		if(tag == "Player1")
 			whoIsMyDaddy = 1;
 		else if(tag == "Player2")
 			whoIsMyDaddy = 2;

@@ -140,14 +140,14 @@ public class MouseController : MonoBehaviour
 			}
 
 			// Holding LeftControl uses the stored power-up; setPowerUp(0) makes each one fire only
-			// once.
+			// once. A ship tagged PlayerN removes the PN icons.
 			if(Input.GetKey(KeyCode.LeftControl))
 			if(powerUp > 0)
 			switch(powerUp) {
 				case 1:
 					playerStatus.addHealth(20);
 					playerStatus.setPowerUp(0);
-					GameObject[] destroyHealth = GameObject.FindGameObjectsWithTag("P1HealthIcon");
+					GameObject[] destroyHealth = GameObject.FindGameObjectsWithTag("P" + player[6] + "HealthIcon");
 					foreach (GameObject go in destroyHealth){
 						Destroy(go);
 					}
@@ -161,7 +161,7 @@ public class MouseController : MonoBehaviour
 					effectShield.transform.parent = gameObject.transform;
 							effectShield.transform.localScale = new Vector3(10,7,10);
 					playerStatus.setPowerUp(0);
-					GameObject[] destroyInvin = GameObject.FindGameObjectsWithTag("P1InvincibleIcon");
+					GameObject[] destroyInvin = GameObject.FindGameObjectsWithTag("P" + player[6] + "InvincibleIcon");
 					foreach (GameObject go in destroyInvin){
 						Destroy(go);
 					}
@@ -171,7 +171,7 @@ public class MouseController : MonoBehaviour
 					counting = true;
 					timedPU = TIME_BOMB;
 					playerStatus.setPowerUp(0);
-					GameObject[] destroyMine = GameObject.FindGameObjectsWithTag("P1MineIcon");
+					GameObject[] destroyMine = GameObject.FindGameObjectsWithTag("P" + player[6] + "MineIcon");
 					foreach (GameObject go in destroyMine){
 						Destroy(go);
 					}
@@ -185,7 +185,7 @@ public class MouseController : MonoBehaviour
 							effectAtt.transform.parent = gameObject.transform;
 							effectAtt.transform.localScale = new Vector3(3.33f, 3.33f, 3.33f);
 					playerStatus.setPowerUp(0);
-					GameObject[] destroyAttack = GameObject.FindGameObjectsWithTag("P1WeaponIcon");
+					GameObject[] destroyAttack = GameObject.FindGameObjectsWithTag("P" + player[6] + "WeaponIcon");
 					foreach (GameObject go in destroyAttack){
 						Destroy(go);
 					}
@@ -206,7 +206,7 @@ public class MouseController : MonoBehaviour
 				if(opponent!= null && opponent.tag!=player)
 					opponent.rigidbody.Sleep();
 				playerStatus.setPowerUp(0);
-					GameObject[] destroyMines = GameObject.FindGameObjectsWithTag("P1EmpIcon");
+					GameObject[] destroyMines = GameObject.FindGameObjectsWithTag("P" + player[6] + "EmpIcon");
 					foreach (GameObject go in destroyMines){
 						Destroy(go);
 					}

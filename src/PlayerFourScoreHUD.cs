@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Shows the score of the object tagged "Player4" and copies it into NewGameScript.player2Score
+/// Shows the score of the object tagged "Player4" and copies it into NewGameScript.player4Score
 /// every frame.
 /// </summary>
 public class PlayerFourScoreHUD : MonoBehaviour {
@@ -19,8 +19,6 @@ public class PlayerFourScoreHUD : MonoBehaviour {
 	void Update ()
 	{
 		guiText.text = "Score: " + playerStatus.getScore();
-		// This writes player2Score, the same static field that the Player Two and Player Three
-		// score HUDs write.
-		NewGameScript.player2Score = playerStatus.getScore();
+		NewGameScript.player4Score = playerStatus.getScore();
 	}
 }

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Spawns an icon for the current power-up of the object tagged "Player3" while the shared drawIcon
-/// flag is set.
+/// Spawns one icon for the current power-up of the object tagged "Player3" each time the shared
+/// drawIcon flag is set.
 /// </summary>
 public class PlayerThreePowerUpHUD : MonoBehaviour
 {
@@ -34,25 +34,28 @@ public class PlayerThreePowerUpHUD : MonoBehaviour
 				switch(powerUp){
 				case 1:
 					powerup = Instantiate (powerUpIcons[0]) as GameObject;
-					// drawIcon stays set, so an icon is spawned again on every frame while the
-					// power-up lasts.
 					timeStamp=Time.time;
+					drawIcon=false;
 					break;
 				case 2:
 					powerup = Instantiate (powerUpIcons[1]) as GameObject;
 					timeStamp=Time.time;
+					drawIcon=false;
 					break;
 				case 3:
 					powerup = Instantiate (powerUpIcons[2]) as GameObject;
 					timeStamp=Time.time;
+					drawIcon=false;
 					break;
 				case 4:
 					powerup = Instantiate (powerUpIcons[3]) as GameObject;
 					timeStamp=Time.time;
+					drawIcon=false;
 					break;
 				case 5:
 					powerup = Instantiate (powerUpIcons[4]) as GameObject;
 					timeStamp=Time.time;
+					drawIcon=false;
 					break;
 			}
 

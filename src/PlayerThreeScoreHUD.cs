@@ -18,8 +18,6 @@ public class PlayerThreeScoreHUD : MonoBehaviour {
 	void Update ()
 	{
 		guiText.text = "Score: " + playerStatus.getScore ();
-		// This writes player2Score, which the Player Two and Player Four score HUDs also write
-		// each frame.
-		NewGameScript.player2Score = playerStatus.getScore ();
+		NewGameScript.player3Score = playerStatus.getScore ();
 	}
 }

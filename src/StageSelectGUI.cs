@@ -27,7 +27,8 @@ public class StageSelectGUI : MonoBehaviour
 	public GUIStyle fontStyle;
 	
 	/// <summary>
-	/// Kept between 1 and 99 by the buttons below. It is static so it survives loading a stage.
+	/// Kept between 1 and 99 by the buttons below. It is static so it survives loading a stage,
+	/// and each stage button hands it on to GameSelectMenu as a timed match.
 	/// This is a separate field from ShipInputSelectGUI.matchTime.
 	/// </summary>
 	public static int matchTime = 1; // Match Time
@@ -60,6 +61,8 @@ public class StageSelectGUI : MonoBehaviour
 		{
 			buttonSound.loop = false;
 			buttonSound.Play();
+			GameSelectMenu.gameType = 1;
+			GameSelectMenu.gameVariable = matchTime;
 			Application.LoadLevel("TestStage1");
 		}
 		
@@ -71,6 +74,8 @@ public class StageSelectGUI : MonoBehaviour
 		{
 			buttonSound.loop = false;
 			buttonSound.Play();
+			GameSelectMenu.gameType = 1;
+			GameSelectMenu.gameVariable = matchTime;
 			Application.LoadLevel("OrionTestStage");
 		}
 		
@@ -82,6 +87,8 @@ public class StageSelectGUI : MonoBehaviour
 		{
 			buttonSound.loop = false;
 			buttonSound.Play();
+			GameSelectMenu.gameType = 1;
+			GameSelectMenu.gameVariable = matchTime;
 			Application.LoadLevel("VegaTestStage");
 		}
 		
