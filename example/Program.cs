@@ -75,6 +75,12 @@ public static class Program
 			case "send":
 				found(Engine.message(words[1], words[2]), words[1]);
 				break;
+			case "place":
+				GameObject placed = GameObject.Find(words[1]);
+				found(placed != null, words[1]);
+				if (placed != null)
+					placed.transform.position = new Vector3(float.Parse(words[2]), float.Parse(words[3]), float.Parse(words[4]));
+				break;
 			case "joysticks":
 				Engine.plugJoysticks(int.Parse(words[1]));
 				break;

@@ -44,6 +44,7 @@ public class ShipTests
 		player2Fires(60 * 5);
 		Game.frames(60);
 		Assert.Equal("Score: 1", Game.text("P2Score"));
+		Assert.Equal(1, NewGameScript.player2Score);
 		Assert.Equal("Health: 100", Game.text("P1Health"));
 		Assert.True(Vector3.Distance(victim.transform.position, new Vector3(-20, 3.5f, -20)) > 5f);
 		Assert.Equal("TestStage1", Game.scene);
@@ -89,5 +90,75 @@ public class ShipTests
 		Engine.moveMouse(300, 346);
 		Game.frames(1);
 		Assert.InRange(ship.transform.eulerAngles.y, 265f, 275f);
+	}
+
+	[Fact]
+	public void shipsHoverUpright()
+	{
+		Game.match("Timed", 1, 3, 3);
+		GameObject ship = Game.find("Ship1R(Clone)");
+		ship.transform.position = new Vector3(-20, 6, -20);
+		ship.transform.rotation = Quaternion.Euler(30, 45, 20);
+		Game.frames(1);
+		Assert.Equal(0f, ship.transform.eulerAngles.x, 1);
+		Assert.Equal(0f, ship.transform.eulerAngles.z, 1);
+		Assert.Equal(45f, ship.transform.eulerAngles.y, 1);
+		Game.frames(60 * 10);
+		Assert.InRange(ship.transform.position.y, 3.3f, 3.7f);
+		Game.frames(60 * 5);
+		Assert.InRange(ship.transform.position.y, 3.3f, 3.7f);
+	}
+
+	[Fact]
+	public void pauseStopsTimeAndInput()
+	{
+		Game.match("Timed", 1, 3, 3);
+		GameObject ship = Game.find("Ship1R(Clone)");
+		Engine.pressKey(KeyCode.Escape);
+		Engine.setAxis("L_XAxis_1", 1f);
+		Engine.pressKey(KeyCode.Joystick1Button0);
+		Game.frames(30);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.True(Game.shows("button: Resume Game"));
+		Assert.Equal(new Vector3(-20, 3.5f, -20).ToString(), ship.transform.position.ToString());
+		Assert.Equal(0f, ship.transform.eulerAngles.y, 1);
+		Game.click("Resume Game");
+		Game.frames(30);
+		Assert.Equal(90f, ship.transform.eulerAngles.y, 1);
+		Assert.True(ship.transform.position.x > -19f);
+		Engine.releaseKey(KeyCode.Escape);
+		Engine.pressKey(KeyCode.JoystickButton7);
+		Game.frames(1);
+		Assert.True(StageGUI.paused);
+		Game.click("Main Menu");
+		Assert.Equal("NewMainMenu", Game.scene);
+		Assert.False(StageGUI.paused);
+		Assert.Equal(1f, Time.timeScale);
+	}
+
+	[Fact]
+	public void fallenShipComesBackAboveTheCentre()
+	{
+		Game.match("Timed", 1, 3, 3);
+		GameObject ship = Game.find("Ship1R(Clone)");
+		ship.transform.position = new Vector3(-20, -10, -20);
+		Game.frames(1);
+		Assert.Equal(new Vector3(0, 10, 0).ToString(), ship.transform.position.ToString());
+	}
+
+	[Fact]
+	public void clickTurnsAndGlidesToThePoint()
+	{
+		Game.load("ClickToMove");
+		GameObject mover = Game.find("Ship");
+		// The screen point over (12.8, 0, 0), seen from the camera 50 units up.
+		Engine.moveMouse(1200, 540);
+		Engine.pressKey(KeyCode.Mouse0);
+		Game.frames(1);
+		Assert.Equal(90f, mover.transform.eulerAngles.y, 1);
+		Assert.InRange(mover.transform.position.x, 0.1f, 1f);
+		Game.frames(180);
+		Assert.InRange(mover.transform.position.x, 12.5f, 13f);
+		Assert.Equal(0f, mover.transform.position.z, 1);
 	}
 }

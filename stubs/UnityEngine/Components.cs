@@ -31,10 +31,7 @@ namespace UnityEngine
 		public string text = "";
 	}
 
-	public class GUITexture : Behaviour
-	{
-		public Texture2D texture;
-	}
+	public class GUITexture : Behaviour { }
 
 	public class ParticleEmitter : Component
 	{

@@ -5,7 +5,7 @@ namespace UnityEngine
 {
 	public enum KeyCode
 	{
-		None, Space, Escape, P, LeftControl, Mouse0, Mouse1, JoystickButton7,
+		Space, Escape, P, LeftControl, Mouse0, Mouse1, JoystickButton7,
 		Joystick1Button0, Joystick1Button1, Joystick1Button2, Joystick1Button4,
 		Joystick2Button0, Joystick2Button1, Joystick2Button2, Joystick2Button4,
 		Joystick3Button0, Joystick3Button1, Joystick3Button2, Joystick3Button4,

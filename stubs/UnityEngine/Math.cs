@@ -49,7 +49,7 @@ namespace UnityEngine
 			return a + (b - a) * t;
 		}
 
-		public override string ToString() { return string.Format("({0:0}, {1:0}, {2:0})", x, y, z); }
+		public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z); }
 	}
 
 	public struct Quaternion

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum NetworkPeerType { Disconnected, Server, Client, Connecting }
+	public enum NetworkPeerType { Disconnected, Server, Client }
 
 	public struct NetworkPlayer { }
 
@@ -12,7 +12,6 @@ namespace UnityEngine
 	{
 		public string gameType;
 		public string gameName;
-		public string comment;
 		public string[] ip;
 		public int port;
 	}
@@ -43,7 +42,7 @@ namespace UnityEngine
 		{
 			if (Network.peerType != NetworkPeerType.Server)
 				return;
-			registered.Add(new HostData { gameType = gameTypeName, gameName = gameName, comment = comment, ip = new[] { "127.0.0.1" }, port = Network.serverPort });
+			registered.Add(new HostData { gameType = gameTypeName, gameName = gameName, ip = new[] { "127.0.0.1" }, port = Network.serverPort });
 		}
 
 		public static void RequestHostList(string gameTypeName)

@@ -60,8 +60,6 @@ namespace UnityEngine
 		internal bool inScene;
 		internal readonly List<Component> components = new List<Component>();
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
