@@ -45,8 +45,9 @@ public static class Program
 			case "frames":
 				return int.Parse(words[1]);
 			case "click":
+				// A last word that is a number is the rank, unless it belongs to a button's text.
 				int rank;
-				if (words.Length > 2 && int.TryParse(words[words.Length - 1], out rank))
+				if (words.Length > 2 && int.TryParse(words[words.Length - 1], out rank) && !Engine.drawn.Contains("button: " + rest))
 					Engine.clickButton(rest.Substring(0, rest.LastIndexOf(' ')), rank);
 				else
 					Engine.clickButton(rest, 1);
