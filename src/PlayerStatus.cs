@@ -65,10 +65,14 @@ public class PlayerStatus : MonoBehaviour
 	
 	/// <summary>
 	/// A power-up tagged "PowerUp1" to "PowerUp5" is taken by the ship that touches it, and the
-	/// ship's own HUD is asked for one icon.
+	/// ship's own HUD is asked for one icon. A ship that already holds one passes over the others.
 	/// </summary>
 	void OnCollisionEnter(Collision collision)
 	{
+		if (powerUp > 0)
+		{
+			return;
+		}
 		for (int i = 1; i <= 5; i++)
 		{
 			if (collision.gameObject.tag == "PowerUp" + i)

@@ -59,6 +59,7 @@ public class ShipTests
 		Random.seed = 1;
 		Game.frames(60 * 15);
 		Assert.NotNull(Game.find("PowerUp1(Clone)"));
+		GameObject ship = Game.find("Ship1R(Clone)");
 		Engine.setAxis("L_XAxis_1", 20f / 36f);
 		Engine.setAxis("L_YAxis_1", 30f / 36f);
 		Engine.pressKey(KeyCode.Joystick1Button0);
@@ -67,6 +68,15 @@ public class ShipTests
 		Assert.Null(Game.find("PowerUp1(Clone)"));
 		Assert.Single(GameObject.FindGameObjectsWithTag("P1HealthIcon"));
 		Game.frames(5);
+		Assert.Single(GameObject.FindGameObjectsWithTag("P1HealthIcon"));
+		// A second power-up touched while holding one stays on the field and adds no icon.
+		Random.seed = 5;
+		Game.frames(60 * 15);
+		GameObject second = Game.find("PowerUp2(Clone)");
+		ship.transform.position = second.transform.position;
+		Game.frames(2);
+		Assert.NotNull(Game.find("PowerUp2(Clone)"));
+		Assert.Empty(GameObject.FindGameObjectsWithTag("P1InvincibleIcon"));
 		Assert.Single(GameObject.FindGameObjectsWithTag("P1HealthIcon"));
 		Engine.pressKey(KeyCode.Joystick1Button1);
 		Game.frames(2);
