@@ -33,7 +33,7 @@ public class ControlTests
 
 	// The Timer drops the seed's power-up at its next 15 s mark (seed 1 PowerUp1, 5 PowerUp2,
 	// 8 PowerUp5, 25 PowerUp4), and the ship is put on it.
-	static void take(GameObject ship, int seed, string kind)
+	internal static void take(GameObject ship, int seed, string kind)
 	{
 		Random.seed = seed;
 		for (int i = 0; i < 960 && Game.find(kind + "(Clone)") == null; i++)

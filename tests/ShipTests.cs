@@ -70,11 +70,7 @@ public class ShipTests
 		Game.frames(5);
 		Assert.Single(GameObject.FindGameObjectsWithTag("P1HealthIcon"));
 		// A second power-up touched while holding one stays on the field and adds no icon.
-		Random.seed = 5;
-		Game.frames(60 * 15);
-		GameObject second = Game.find("PowerUp2(Clone)");
-		ship.transform.position = second.transform.position;
-		Game.frames(2);
+		ControlTests.take(ship, 5, "PowerUp2");
 		Assert.NotNull(Game.find("PowerUp2(Clone)"));
 		Assert.Empty(GameObject.FindGameObjectsWithTag("P1InvincibleIcon"));
 		Assert.Single(GameObject.FindGameObjectsWithTag("P1HealthIcon"));
