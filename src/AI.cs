@@ -105,8 +105,10 @@ public class AI : MonoBehaviour
 						}
 				}
 				// Ties resolve to enemy1 first, then enemy2. If every enemy is missing, all three
-				// distances are Infinity and the dist1 branch runs with a null enemy1.
+				// distances are Infinity and the computer does nothing this frame.
 				Sdist = Mathf.Min (dist1, Mathf.Min (dist2, dist3));
+				if (Sdist == Mathf.Infinity)
+						return;
 				if (Sdist == dist1) {
 						if (dist1 < T1) {
 								// At very close range there is a 1-in-100 chance per frame to

@@ -21,9 +21,9 @@ public class Hover : MonoBehaviour {
 		planet = GameObject.FindGameObjectWithTag("Map").transform;
 	}
 	
-	// Update is called once per frame
-	void Update () {
-		// All spin is cleared each frame, so orientation comes only from the realignment below and
+	// Runs once per physics step, so the forces do not depend on the frame rate.
+	void FixedUpdate () {
+		// All spin is cleared each step, so orientation comes only from the realignment below and
 		// the corner forces.
 		rigidbody.angularVelocity = new Vector3(0, 0, 0);
 
@@ -54,13 +54,13 @@ public class Hover : MonoBehaviour {
 		Vector3 down = transform.TransformDirection(Vector3.up);
 		
 		RaycastHit frontRightHit;
-		Physics.Raycast(frontRight, -down, out frontRightHit);
+		bool frontRightGround = Physics.Raycast(frontRight, -down, out frontRightHit);
 		RaycastHit frontLeftHit;
-		Physics.Raycast(frontLeft, -down, out frontLeftHit);
+		bool frontLeftGround = Physics.Raycast(frontLeft, -down, out frontLeftHit);
 		RaycastHit backRightHit;
-		Physics.Raycast(backRight, -down, out backRightHit);
+		bool backRightGround = Physics.Raycast(backRight, -down, out backRightHit);
 		RaycastHit backLeftHit;
-		Physics.Raycast(backLeft, -down, out backLeftHit);
+		bool backLeftGround = Physics.Raycast(backLeft, -down, out backLeftHit);
 		
 		// Scaling by (0, damping, 0) keeps only each corner's local-up velocity, multiplied by
 		// damping.
@@ -80,9 +80,9 @@ public class Hover : MonoBehaviour {
 		Vector3 backRightFinalHover = new Vector3();
 		Vector3 backLeftFinalHover = new Vector3();
 		
-		// A corner pushes only if its hit point is above y = -1 and closer than hoverHeight;
+		// A corner pushes only if its ray hits ground, above y = -1 and closer than hoverHeight;
 		// otherwise its force stays zero.
-		if(frontRightHit.point.y > -1.0f) {
+		if(frontRightGround && frontRightHit.point.y > -1.0f) {
 			if(frontRightHit.distance < hoverHeight) {
 				// Example: hoverHeight 2 and a hit at 1.5 with springiness 400 give 200 along
 				// local up. A quarter of gravity (2.45) is subtracted along the same axis, and so
@@ -90,17 +90,17 @@ public class Hover : MonoBehaviour {
 				frontRightFinalHover = -down * gravity / 4 + down * (hoverHeight - frontRightHit.distance) * springiness - frontRightHoverForce;
 			}
 		}
-		if(frontLeftHit.point.y > -1.0f) {
+		if(frontLeftGround && frontLeftHit.point.y > -1.0f) {
 			if(frontLeftHit.distance < hoverHeight) {
 				frontLeftFinalHover = -down * gravity / 4 + down * (hoverHeight - frontLeftHit.distance) * springiness - frontLeftHoverForce;
 			}
 		}
-		if(backRightHit.point.y > -1.0f) {
+		if(backRightGround && backRightHit.point.y > -1.0f) {
 			if(backRightHit.distance < hoverHeight) {
 				backRightFinalHover = -down * gravity / 4 + down * (hoverHeight - backRightHit.distance) * springiness - backRightHoverForce;
 			}
 		}
-		if(backLeftHit.point.y > -1.0f) {
+		if(backLeftGround && backLeftHit.point.y > -1.0f) {
 			if(backLeftHit.distance < hoverHeight) {
 				backLeftFinalHover = -down * gravity / 4 + down * (hoverHeight - backLeftHit.distance) * springiness - backLeftHoverForce;
 			}

@@ -108,9 +108,9 @@ public class JoystickController : MonoBehaviour {
 			
 			}
 		
-			// Timed effects end 5 seconds after activation. Only the effect recorded in timedPU is
-			// undone.
-			if(counting == true && Time.time - initialTime > 5.0f)
+			// Timed effects end 5 seconds after activation, or when another timed power-up (codes 2
+			// to 4) is used, so the effect recorded in timedPU is undone before it is replaced.
+			if(counting == true && (Time.time - initialTime > 5.0f || Input.GetKey (KeyCode.Joystick1Button1) && powerUp > 1 && powerUp < 5))
 			{
 				if(timedPU==INVINCIBLE)
 				{

@@ -138,9 +138,9 @@ public class JoystickController3 : MonoBehaviour
             }
 
 
-            // Timed effects end more than 5 s after use. Only one is tracked, so using another
-            // before then overwrites timedPU and restarts the clock.
-            if (counting && Time.time - initialTime > 5)
+            // Timed effects end more than 5 s after use. Only one is tracked, so using another timed
+            // one (codes 2 to 4) before then ends it first, and then restarts the clock.
+            if (counting && (Time.time - initialTime > 5 || Input.GetKey(KeyCode.Joystick3Button1) && powerUp > 1 && powerUp < 5))
             {
                 if (timedPU == INVINCIBLE)
                 {

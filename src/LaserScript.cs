@@ -35,9 +35,9 @@ public class LaserScript : MonoBehaviour
 		                                                    	transform.position, 
 		                                                        transform.rotation) as GameObject;
 		
-		 //Might crash if it hits a object that is not player
-		GameObject enemyObject = GameObject.FindGameObjectWithTag(collision.gameObject.tag);
-        if (enemyObject != null)
+		// Only the ship that was hit, which carries a PlayerStatus, takes the damage.
+		GameObject enemyObject = collision.gameObject;
+        if (enemyObject.GetComponent(typeof(PlayerStatus)) != null)
         {
  			PlayerStatus player = (PlayerStatus) enemyObject.GetComponent(typeof(PlayerStatus));
      		player.TakeDamage(damage, getAttacker());

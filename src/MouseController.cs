@@ -121,18 +121,18 @@ public class MouseController : MonoBehaviour
 			}
 			
 			// Timed power-ups share one timer and end 5 s after activation; activating another
-			// restarts it.
-			if(counting == true && (Time.time - initialTime) > 5){
+			// (codes 2 to 4) ends the running one first and restarts it.
+			if(counting == true && ((Time.time - initialTime) > 5 || Input.GetKey(KeyCode.LeftControl) && powerUp > 1 && powerUp < 5)){
 				if (timedPU == INVINCIBLE) {
 					playerStatus.disableInvinsible();
 					GameObject EffectShield = GetChild ("EffectShield(Clone)");
 					Destroy (EffectShield);
 				} 
 				if(timedPU == TIME_BOMB){
-					fireRate = 0.5;
+					fireRate = playerStatus.getFireRate();
 				} 
 				if(timedPU == ATTACK_SPEED){
-					fireRate = 0.5;
+					fireRate = playerStatus.getFireRate();
 					GameObject EffectAttack= GetChild ("EffectPower(Clone)");
 					Destroy (EffectAttack);
 				}

@@ -15,6 +15,7 @@ public class Player : MonoBehaviour
 		{
 				// The Transform is cached once so it is not looked up again every frame.
 				PlayerTransform = transform;
+				TargetPosition = PlayerTransform.position;
 		}
 	
 		// Update is called once per frame
@@ -49,7 +50,7 @@ public class Player : MonoBehaviour
 				}
 				// The lerp factor is speed times deltaTime, so the ship covers that fraction of
 				// the remaining gap each frame and slows as it nears the target. Before the first
-				// click, the target is (0,0,0).
+				// click, the target is the start position, so the ship stays.
 				PlayerTransform.position = Vector3.Lerp (PlayerTransform.position, TargetPosition, distance);
 
 		}

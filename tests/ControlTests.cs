@@ -145,6 +145,39 @@ public class ControlTests
 		Assert.Equal(0f, ships[1].rigidbody.velocity.magnitude);
 		Assert.Equal(0f, ships[2].rigidbody.velocity.magnitude);
 		Assert.Equal(0, icons("P1EmpIcon"));
+		// Player 2's own ship goes on too.
+		Game.frames(30);
+		Game.status<PlayerStatus>("Player2").setPowerUp(5);
+		press(KeyCode.Joystick2Button1, 1);
+		Assert.True(ships[1].rigidbody.velocity.magnitude > 20f);
+		Assert.Equal(0f, ships[0].rigidbody.velocity.magnitude);
+		Assert.Equal(0f, ships[2].rigidbody.velocity.magnitude);
+	}
+
+	// On every controller, a shield and then fast fire a second later both end 5 s after the
+	// fast fire.
+	[Fact]
+	public void shieldThenFastFireBothEnd()
+	{
+		Game.match("Timed", 1, 3, 3, 3, 3);
+		for (int n = 1; n <= 4; n++)
+			shieldThenFastFire(n, (KeyCode)System.Enum.Parse(typeof(KeyCode), "Joystick" + n + "Button1"));
+		Game.match("Timed", 1, 2, 3);
+		shieldThenFastFire(1, KeyCode.LeftControl);
+	}
+
+	static void shieldThenFastFire(int n, KeyCode use)
+	{
+		PlayerStatus status = Game.status<PlayerStatus>("Player" + n);
+		status.setPowerUp(2);
+		press(use, 1);
+		Game.frames(60);
+		status.setPowerUp(4);
+		press(use, 1);
+		Assert.NotNull(Game.find("EffectPower(Clone)"));
+		Game.frames(305);
+		Assert.Null(Game.find("EffectShield(Clone)"));
+		Assert.Null(Game.find("EffectPower(Clone)"));
 	}
 
 	[Fact]

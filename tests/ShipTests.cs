@@ -23,6 +23,16 @@ public class ShipTests
 		Assert.Equal("Health: 90", Game.text("P1Health"));
 		Assert.Equal("Health: 100", Game.text("P2Health"));
 		Assert.NotNull(Game.find("HitEffect(Clone)"));
+		// Shots fired head-on meet halfway, and neither ship is hurt.
+		Engine.setAxis("L_XAxis_1", 1f);
+		Engine.setAxis("L_YAxis_1", 1f);
+		Game.frames(1);
+		Engine.pressKey(KeyCode.Joystick1Button2);
+		player2Fires(1);
+		Engine.releaseKey(KeyCode.Joystick1Button2);
+		Game.frames(60);
+		Assert.Equal("Health: 90", Game.text("P1Health"));
+		Assert.Equal("Health: 100", Game.text("P2Health"));
 	}
 
 	[Fact]
@@ -166,5 +176,11 @@ public class ShipTests
 		Game.frames(180);
 		Assert.InRange(mover.transform.position.x, 12.5f, 13f);
 		Assert.Equal(0f, mover.transform.position.z, 1);
+		// Built away from the origin, it stays there until a click.
+		Engine.loadScene("ClickToMove");
+		mover = Game.find("Ship");
+		mover.transform.position = new Vector3(0, 0, 5);
+		Game.frames(60);
+		Assert.Equal(5f, mover.transform.position.z, 1);
 	}
 }
