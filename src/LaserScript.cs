@@ -31,9 +31,7 @@ public class LaserScript : MonoBehaviour
 		// Destroy takes effect at the end of the frame, so the transform can still be read to
 		// place the hit effect.
 		Destroy(gameObject);
-		GameObject continous_var = Instantiate(hitEffect, 
-		                                                    	transform.position, 
-		                                                        transform.rotation) as GameObject;
+		Instantiate(hitEffect, transform.position, transform.rotation);
 		
 		// Only the ship that was hit, which carries a PlayerStatus, takes the damage.
 		GameObject enemyObject = collision.gameObject;

@@ -174,18 +174,17 @@ public class NewGameScript : MonoBehaviour {
 			// match the player number.
 			spaceship11.transform.tag = "Player1";
 			
-			GameObject spaceshipGUI111;   
 		    /*For stocks mode(mode = 3), instantiate the stock version of the hud
 			HUD array contains the two diferent versions. The element 0 is the score one, the elemnt 1 the stock one.*/
 		    if(gameMode == 3)
 			{
 				// The HUD arrays need at least two entries: element 0 is the score HUD and element
 				// 1 is the stock HUD.
-				spaceshipGUI111 = Instantiate(Player1HUDs[1]) as GameObject;
+				Instantiate(Player1HUDs[1]);
 			}
 			else
 			{
-			    spaceshipGUI111 = Instantiate(Player1HUDs[0]) as GameObject;
+			    Instantiate(Player1HUDs[0]);
 			}
 		    // Every ship starts on charge 0, with the other charge children disabled.
 		    setChargeType(spaceship11.transform, 0);
@@ -202,19 +201,17 @@ public class NewGameScript : MonoBehaviour {
 			// Mouse players also need a cursor object whose shipTransform points at this ship.
 			spaceship12.AddComponent("MouseController");
 			
-			GameObject spaceshipGUI222;
-			
 			if(gameMode == 3)
 			{
-				spaceshipGUI222 = Instantiate(Player1HUDs[1]) as GameObject;
+				Instantiate(Player1HUDs[1]);
 			}
 			else
 			{
-			    spaceshipGUI222 = Instantiate(Player1HUDs[0]) as GameObject;
+			    Instantiate(Player1HUDs[0]);
 			}
-			GameObject spaceshipCursor222 = Instantiate(CursorHolder) as GameObject;
+			GameObject spaceshipCursor = Instantiate(CursorHolder) as GameObject;
 			// This assumes the CursorHolder prefab carries a CursorScript.
-			spaceshipCursor222.GetComponent<CursorScript>().shipTransform = spaceship12.transform;
+			spaceshipCursor.GetComponent<CursorScript>().shipTransform = spaceship12.transform;
 			setChargeType(spaceship12.transform, 0);
 			
 			PlayerCount = PlayerCount + 1;
@@ -228,15 +225,13 @@ public class NewGameScript : MonoBehaviour {
 			// component.
 			spaceship13.AddComponent("JoystickController");
 			
-			GameObject spaceshipGUI333;
-			
 			if(gameMode == 3)
 			{
-				spaceshipGUI333 = Instantiate(Player1HUDs[1]) as GameObject;
+				Instantiate(Player1HUDs[1]);
 			}
 			else
 			{
-			    spaceshipGUI333 = Instantiate(Player1HUDs[0]) as GameObject;
+			    Instantiate(Player1HUDs[0]);
 			}
 			
 			setChargeType(spaceship13.transform, 0);
@@ -252,15 +247,13 @@ public class NewGameScript : MonoBehaviour {
 			// is set instead.
 			player1AI = true;
 			
-			GameObject spaceshipGUI444;
-			
 			if(gameMode == 3)
 			{
-				spaceshipGUI444 = Instantiate(Player1HUDs[1]) as GameObject;
+				Instantiate(Player1HUDs[1]);
 			}
 			else
 			{
-			    spaceshipGUI444 = Instantiate(Player1HUDs[0]) as GameObject;
+			    Instantiate(Player1HUDs[0]);
 			}
 			
 			setChargeType(spaceship14.transform, 0);
@@ -303,15 +296,13 @@ public class NewGameScript : MonoBehaviour {
 			spaceship21.transform.position = Player2StartSpawn;
 			spaceship21.transform.tag = "Player2";
 			
-			GameObject spaceshipGUI2111;
-			
 			if(gameMode == 3)
 			{
-				spaceshipGUI2111 = Instantiate(Player2HUDs[1]) as GameObject;
+				Instantiate(Player2HUDs[1]);
 			}
 			else
 			{
-			    spaceshipGUI2111 = Instantiate(Player2HUDs[0]) as GameObject;
+			    Instantiate(Player2HUDs[0]);
 			}
 			setChargeType(spaceship21.transform, 0);
 			
@@ -323,18 +314,16 @@ public class NewGameScript : MonoBehaviour {
 			spaceship22.transform.tag = "Player2";
 			spaceship22.AddComponent("MouseController");
 			
-			GameObject spaceshipGUI2222;
-			
 			if(gameMode == 3)
 			{
-				spaceshipGUI2222 = Instantiate(Player2HUDs[1]) as GameObject;
+				Instantiate(Player2HUDs[1]);
 			}
 			else
 			{
-			    spaceshipGUI2222 = Instantiate(Player2HUDs[0]) as GameObject;
+			    Instantiate(Player2HUDs[0]);
 			}
-			GameObject spaceshipCursor2222 = Instantiate(CursorHolder) as GameObject;
-			spaceshipCursor2222.GetComponent<CursorScript>().shipTransform = spaceship22.transform;
+			GameObject spaceshipCursor = Instantiate(CursorHolder) as GameObject;
+			spaceshipCursor.GetComponent<CursorScript>().shipTransform = spaceship22.transform;
 			setChargeType(spaceship22.transform, 0);
 			
 			PlayerCount = PlayerCount + 1;
@@ -346,15 +335,13 @@ public class NewGameScript : MonoBehaviour {
 			// The numbered joystick component keeps each ship on its own joystick script.
 			spaceship23.AddComponent("JoystickController2");
 			
-			GameObject spaceshipGUI2333;
-			
 			if(gameMode == 3)
 			{
-				spaceshipGUI2333 = Instantiate(Player2HUDs[1]) as GameObject;
+				Instantiate(Player2HUDs[1]);
 			}
 			else
 			{
-			    spaceshipGUI2333 = Instantiate(Player2HUDs[0]) as GameObject;
+			    Instantiate(Player2HUDs[0]);
 			}
 			setChargeType(spaceship23.transform, 0);
 
@@ -366,15 +353,13 @@ public class NewGameScript : MonoBehaviour {
 			spaceship24.transform.tag = "Player2";
 			player2AI = true;
 			
-			GameObject spaceshipGUI2444;
-			
 			if(gameMode == 3)
 			{
-				spaceshipGUI2444 = Instantiate(Player2HUDs[1]) as GameObject;
+				Instantiate(Player2HUDs[1]);
 			}
 			else
 			{
-			    spaceshipGUI2444 = Instantiate(Player2HUDs[0]) as GameObject;
+			    Instantiate(Player2HUDs[0]);
 			}
 			setChargeType(spaceship24.transform, 0);
 			PlayerCount = PlayerCount + 1;
@@ -411,15 +396,13 @@ public class NewGameScript : MonoBehaviour {
 			spaceship31.transform.position = Player3StartSpawn;
 			spaceship31.transform.tag = "Player3";
 			
-			GameObject spaceshipGUI3111;
-			
 			if(gameMode == 3)
 			{
-				spaceshipGUI3111 = Instantiate(Player3HUDs[1]) as GameObject;
+				Instantiate(Player3HUDs[1]);
 			}
 			else
 			{
-			    spaceshipGUI3111 = Instantiate(Player3HUDs[0]) as GameObject;
+			    Instantiate(Player3HUDs[0]);
 			}
 			setChargeType(spaceship31.transform, 0);
 			
@@ -431,18 +414,16 @@ public class NewGameScript : MonoBehaviour {
 			spaceship32.transform.tag = "Player3";
 			spaceship32.AddComponent("MouseController");
 			
-			GameObject spaceshipGUI3222;
-			
 			if(gameMode == 3)
 			{
-				spaceshipGUI3222 = Instantiate(Player3HUDs[1]) as GameObject;
+				Instantiate(Player3HUDs[1]);
 			}
 			else
 			{
-			    spaceshipGUI3222 = Instantiate(Player3HUDs[0]) as GameObject;
+			    Instantiate(Player3HUDs[0]);
 			}
-			GameObject spaceshipCursor3222 = Instantiate(CursorHolder) as GameObject;
-			spaceshipCursor3222.GetComponent<CursorScript>().shipTransform = spaceship32.transform;
+			GameObject spaceshipCursor = Instantiate(CursorHolder) as GameObject;
+			spaceshipCursor.GetComponent<CursorScript>().shipTransform = spaceship32.transform;
 			setChargeType(spaceship32.transform, 0);
 			
 			PlayerCount = PlayerCount + 1;
@@ -453,15 +434,13 @@ public class NewGameScript : MonoBehaviour {
 			spaceship33.transform.tag = "Player3";
 			spaceship33.AddComponent("JoystickController3");
 			
-			GameObject spaceshipGUI3333;
-			
 			if(gameMode == 3)
 			{
-				spaceshipGUI3333 = Instantiate(Player3HUDs[1]) as GameObject;
+				Instantiate(Player3HUDs[1]);
 			}
 			else
 			{
-			    spaceshipGUI3333 = Instantiate(Player3HUDs[0]) as GameObject;
+			    Instantiate(Player3HUDs[0]);
 			}
 			setChargeType(spaceship33.transform, 0);
 
@@ -473,15 +452,13 @@ public class NewGameScript : MonoBehaviour {
 			spaceship34.transform.tag = "Player3";
 			player3AI = true;
 			
-			GameObject spaceshipGUI3444;
-			
 			if(gameMode == 3)
 			{
-				spaceshipGUI3444 = Instantiate(Player3HUDs[1]) as GameObject;
+				Instantiate(Player3HUDs[1]);
 			}
 			else
 			{
-			    spaceshipGUI3444 = Instantiate(Player3HUDs[0]) as GameObject;
+			    Instantiate(Player3HUDs[0]);
 			}
 			setChargeType(spaceship34.transform, 0);
 			PlayerCount = PlayerCount + 1;
@@ -518,15 +495,13 @@ public class NewGameScript : MonoBehaviour {
 			spaceship41.transform.position = Player4StartSpawn;
 			spaceship41.transform.tag = "Player4";
 			
-			GameObject spaceshipGUI4111;
-			
 			if(gameMode == 3)
 			{
-				spaceshipGUI4111 = Instantiate(Player4HUDs[1]) as GameObject;
+				Instantiate(Player4HUDs[1]);
 			}
 			else
 			{
-			    spaceshipGUI4111 = Instantiate(Player4HUDs[0]) as GameObject;
+			    Instantiate(Player4HUDs[0]);
 			}
 			setChargeType(spaceship41.transform, 0);
 
@@ -538,18 +513,16 @@ public class NewGameScript : MonoBehaviour {
 			spaceship42.transform.tag = "Player4";
 			spaceship42.AddComponent("MouseController");
 			
-			GameObject spaceshipGUI4222;
-			
 			if(gameMode == 3)
 			{
-				spaceshipGUI4222 = Instantiate(Player4HUDs[1]) as GameObject;
+				Instantiate(Player4HUDs[1]);
 			}
 			else
 			{
-			    spaceshipGUI4222 = Instantiate(Player4HUDs[0]) as GameObject;
+			    Instantiate(Player4HUDs[0]);
 			}
-			GameObject spaceshipCursor4222 = Instantiate(CursorHolder) as GameObject;
-			spaceshipCursor4222.GetComponent<CursorScript>().shipTransform = spaceship42.transform;
+			GameObject spaceshipCursor = Instantiate(CursorHolder) as GameObject;
+			spaceshipCursor.GetComponent<CursorScript>().shipTransform = spaceship42.transform;
 			setChargeType(spaceship42.transform, 0);
 			
 			PlayerCount = PlayerCount + 1;
@@ -560,15 +533,13 @@ public class NewGameScript : MonoBehaviour {
 			spaceship43.transform.tag = "Player4";
 			spaceship43.AddComponent("JoystickController4");
 			
-			GameObject spaceshipGUI4333;
-			
 			if(gameMode == 3)
 			{
-				spaceshipGUI4333 = Instantiate(Player4HUDs[1]) as GameObject;
+				Instantiate(Player4HUDs[1]);
 			}
 			else
 			{
-			    spaceshipGUI4333 = Instantiate(Player4HUDs[0]) as GameObject;
+			    Instantiate(Player4HUDs[0]);
 			}
 			setChargeType(spaceship43.transform, 0);
 
@@ -580,15 +551,13 @@ public class NewGameScript : MonoBehaviour {
 			spaceship44.transform.tag = "Player4";
 			player4AI = true;
 			
-			GameObject spaceshipGUI4444;
-			
 			if(gameMode == 3)
 			{
-				spaceshipGUI4444 = Instantiate(Player4HUDs[1]) as GameObject;
+				Instantiate(Player4HUDs[1]);
 			}
 			else
 			{
-			    spaceshipGUI4444 = Instantiate(Player4HUDs[0]) as GameObject;
+			    Instantiate(Player4HUDs[0]);
 			}
 			setChargeType(spaceship44.transform, 0);
 			PlayerCount = PlayerCount + 1;

@@ -11,7 +11,6 @@ public class PlayerOnePowerUpHUD : MonoBehaviour
 	PlayerStatus playerStatus;
 	
 	private bool hasPowerUp=false;
-	private GameObject powerup;
 	public GUITexture[] powerUpIcons;
 	public float timeStamp;
 	/// <summary>
@@ -35,29 +34,29 @@ public class PlayerOnePowerUpHUD : MonoBehaviour
 				switch(powerUp){
 				case 1:
 					// Power-up n uses powerUpIcons[n-1], so five icons must be assigned.
-					powerup = Instantiate (powerUpIcons[0]) as GameObject;
+					Instantiate (powerUpIcons[0]);
 					timeStamp=Time.time;
 					// Clearing the flag limits this to one icon per request instead of one per
 					// frame.
 					drawIcon=false;
 					break;
 				case 2:
-					powerup = Instantiate (powerUpIcons[1]) as GameObject;
+					Instantiate (powerUpIcons[1]);
 					timeStamp=Time.time;
 					drawIcon=false;
 					break;
 				case 3:
-					powerup = Instantiate (powerUpIcons[2]) as GameObject;
+					Instantiate (powerUpIcons[2]);
 					timeStamp=Time.time;
 					drawIcon=false;
 					break;
 				case 4:
-					powerup = Instantiate (powerUpIcons[3]) as GameObject;
+					Instantiate (powerUpIcons[3]);
 					timeStamp=Time.time;
 					drawIcon=false;
 					break;
 				case 5:
-					powerup = Instantiate (powerUpIcons[4]) as GameObject;
+					Instantiate (powerUpIcons[4]);
 					timeStamp=Time.time;
 					drawIcon=false;
 					break;

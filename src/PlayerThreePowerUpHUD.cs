@@ -10,7 +10,6 @@ public class PlayerThreePowerUpHUD : MonoBehaviour
 	GameObject player;
 	PlayerStatus playerStatus;
 	private bool hasPowerUp=false;
-	private GameObject powerup;
 	public GUITexture[] powerUpIcons;
 	public float timeStamp;
 	/// <summary>
@@ -33,27 +32,27 @@ public class PlayerThreePowerUpHUD : MonoBehaviour
 				int powerUp=playerStatus.getPowerUpInt();
 				switch(powerUp){
 				case 1:
-					powerup = Instantiate (powerUpIcons[0]) as GameObject;
+					Instantiate (powerUpIcons[0]);
 					timeStamp=Time.time;
 					drawIcon=false;
 					break;
 				case 2:
-					powerup = Instantiate (powerUpIcons[1]) as GameObject;
+					Instantiate (powerUpIcons[1]);
 					timeStamp=Time.time;
 					drawIcon=false;
 					break;
 				case 3:
-					powerup = Instantiate (powerUpIcons[2]) as GameObject;
+					Instantiate (powerUpIcons[2]);
 					timeStamp=Time.time;
 					drawIcon=false;
 					break;
 				case 4:
-					powerup = Instantiate (powerUpIcons[3]) as GameObject;
+					Instantiate (powerUpIcons[3]);
 					timeStamp=Time.time;
 					drawIcon=false;
 					break;
 				case 5:
-					powerup = Instantiate (powerUpIcons[4]) as GameObject;
+					Instantiate (powerUpIcons[4]);
 					timeStamp=Time.time;
 					drawIcon=false;
 					break;
