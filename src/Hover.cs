@@ -27,15 +27,15 @@ public class Hover : MonoBehaviour {
 		// the corner forces.
 		rigidbody.angularVelocity = new Vector3(0, 0, 0);
 
-		RaycastHit Wheelhit;
-		if(Physics.Raycast(transform.position, Vector3.down, out Wheelhit))
+		RaycastHit groundHit;
+		if(Physics.Raycast(transform.position, Vector3.down, out groundHit))
 		{
 			// Keeps the current heading but tilts the body to the ground normal directly below it.
 			float yaw = transform.eulerAngles.y;
-			transform.up = Wheelhit.normal;
+			transform.up = groundHit.normal;
 			transform.rotation = Quaternion.Euler(0, yaw, 0);
-			Quaternion rot1 = Quaternion.FromToRotation (Vector3.up, Wheelhit.normal);
-			transform.rotation = rot1 * transform.rotation;
+			Quaternion tilt = Quaternion.FromToRotation (Vector3.up, groundHit.normal);
+			transform.rotation = tilt * transform.rotation;
 		}
 		
 		// Only the vertical part of the pull toward the map's position is kept, so its magnitude
@@ -50,30 +50,30 @@ public class Hover : MonoBehaviour {
 		Vector3 backRight  = transform.TransformPoint(-width / 2, -height / 2, -length / 2);
 		Vector3 backLeft   = transform.TransformPoint( width / 2, -height / 2, -length / 2);
 		
-		// Despite the name this is the body's local up; rays are cast along its negative.
-		Vector3 down = transform.TransformDirection(Vector3.up);
+		// Rays are cast along the negative of the body's local up.
+		Vector3 up = transform.TransformDirection(Vector3.up);
 		
 		RaycastHit frontRightHit;
-		bool frontRightGround = Physics.Raycast(frontRight, -down, out frontRightHit);
+		bool frontRightGround = Physics.Raycast(frontRight, -up, out frontRightHit);
 		RaycastHit frontLeftHit;
-		bool frontLeftGround = Physics.Raycast(frontLeft, -down, out frontLeftHit);
+		bool frontLeftGround = Physics.Raycast(frontLeft, -up, out frontLeftHit);
 		RaycastHit backRightHit;
-		bool backRightGround = Physics.Raycast(backRight, -down, out backRightHit);
+		bool backRightGround = Physics.Raycast(backRight, -up, out backRightHit);
 		RaycastHit backLeftHit;
-		bool backLeftGround = Physics.Raycast(backLeft, -down, out backLeftHit);
+		bool backLeftGround = Physics.Raycast(backLeft, -up, out backLeftHit);
 		
 		// Scaling by (0, damping, 0) keeps only each corner's local-up velocity, multiplied by
 		// damping.
-		Vector3 hoverPoint = new Vector3(0, damping, 0);
+		Vector3 upDamping = new Vector3(0, damping, 0);
 		
 		Vector3 frontRightHoverForce = transform.TransformDirection(Vector3.Scale(transform.InverseTransformDirection(
-			rigidbody.GetPointVelocity(frontRight)), hoverPoint));
+			rigidbody.GetPointVelocity(frontRight)), upDamping));
 		Vector3 frontLeftHoverForce = transform.TransformDirection(Vector3.Scale(transform.InverseTransformDirection(
-			rigidbody.GetPointVelocity(frontLeft)), hoverPoint));
+			rigidbody.GetPointVelocity(frontLeft)), upDamping));
 		Vector3 backRightHoverForce = transform.TransformDirection(Vector3.Scale(transform.InverseTransformDirection(
-			rigidbody.GetPointVelocity(backRight)), hoverPoint));
+			rigidbody.GetPointVelocity(backRight)), upDamping));
 		Vector3 backLeftHoverForce = transform.TransformDirection(Vector3.Scale(transform.InverseTransformDirection(
-			rigidbody.GetPointVelocity(backLeft)), hoverPoint));
+			rigidbody.GetPointVelocity(backLeft)), upDamping));
 		
 		Vector3 frontRightFinalHover = new Vector3();
 		Vector3 frontLeftFinalHover = new Vector3();
@@ -87,22 +87,22 @@ public class Hover : MonoBehaviour {
 				// Example: hoverHeight 2 and a hit at 1.5 with springiness 400 give 200 along
 				// local up. A quarter of gravity (2.45) is subtracted along the same axis, and so
 				// is the damping term.
-				frontRightFinalHover = -down * gravity / 4 + down * (hoverHeight - frontRightHit.distance) * springiness - frontRightHoverForce;
+				frontRightFinalHover = -up * gravity / 4 + up * (hoverHeight - frontRightHit.distance) * springiness - frontRightHoverForce;
 			}
 		}
 		if(frontLeftGround && frontLeftHit.point.y > -1.0f) {
 			if(frontLeftHit.distance < hoverHeight) {
-				frontLeftFinalHover = -down * gravity / 4 + down * (hoverHeight - frontLeftHit.distance) * springiness - frontLeftHoverForce;
+				frontLeftFinalHover = -up * gravity / 4 + up * (hoverHeight - frontLeftHit.distance) * springiness - frontLeftHoverForce;
 			}
 		}
 		if(backRightGround && backRightHit.point.y > -1.0f) {
 			if(backRightHit.distance < hoverHeight) {
-				backRightFinalHover = -down * gravity / 4 + down * (hoverHeight - backRightHit.distance) * springiness - backRightHoverForce;
+				backRightFinalHover = -up * gravity / 4 + up * (hoverHeight - backRightHit.distance) * springiness - backRightHoverForce;
 			}
 		}
 		if(backLeftGround && backLeftHit.point.y > -1.0f) {
 			if(backLeftHit.distance < hoverHeight) {
-				backLeftFinalHover = -down * gravity / 4 + down * (hoverHeight - backLeftHit.distance) * springiness - backLeftHoverForce;
+				backLeftFinalHover = -up * gravity / 4 + up * (hoverHeight - backLeftHit.distance) * springiness - backLeftHoverForce;
 			}
 		}
 		

@@ -9,8 +9,8 @@ public class HoverStabilizer : MonoBehaviour {
 	{
 		// Predicts where the up axis will point after the current spin, then torques it back
 		// toward world up.
-		Vector3 localZ = Quaternion.AngleAxis(rigidbody.angularVelocity.magnitude * Mathf.Rad2Deg * stability / speed, rigidbody.angularVelocity) * transform.up;
-		Vector3 turningTorque = Vector3.Cross(localZ, Vector3.up);
+		Vector3 predictedUp = Quaternion.AngleAxis(rigidbody.angularVelocity.magnitude * Mathf.Rad2Deg * stability / speed, rigidbody.angularVelocity) * transform.up;
+		Vector3 turningTorque = Vector3.Cross(predictedUp, Vector3.up);
 		rigidbody.AddTorque(turningTorque * speed * speed);
 	
 	}
