@@ -142,10 +142,10 @@ public class JoystickController : MonoBehaviour {
 				if(powerUp == 1) {
 					playerStatus.addHealth(20);
 					playerStatus.setPowerUp(0);
-					GameObject[] invinIcons = GameObject.FindGameObjectsWithTag("P1HealthIcon");
-					foreach(GameObject invinIcon in invinIcons)
+					GameObject[] healthIcons = GameObject.FindGameObjectsWithTag("P1HealthIcon");
+					foreach(GameObject icon in healthIcons)
 					{
-						Destroy(invinIcon);
+						Destroy(icon);
 					}
 				}
 				if(powerUp == 2) {
@@ -161,10 +161,10 @@ public class JoystickController : MonoBehaviour {
      				effectShield.transform.localScale = new Vector3 (10, 7, 10);
 					
 					playerStatus.setPowerUp(0);
-					GameObject[] invinIcons2 = GameObject.FindGameObjectsWithTag("P1InvincibleIcon");
-					foreach(GameObject invinIcon2 in invinIcons2)
+					GameObject[] invincibleIcons = GameObject.FindGameObjectsWithTag("P1InvincibleIcon");
+					foreach(GameObject icon in invincibleIcons)
 					{
-						Destroy(invinIcon2);
+						Destroy(icon);
 					}
 				}
 				if(powerUp == 3) {
@@ -173,10 +173,10 @@ public class JoystickController : MonoBehaviour {
 					timedPU = TIME_BOMB;
 					
 					playerStatus.setPowerUp(0);
-					GameObject[] invinIcons3 = GameObject.FindGameObjectsWithTag("P1MineIcon");
-					foreach(GameObject invinIcon3 in invinIcons3)
+					GameObject[] mineIcons = GameObject.FindGameObjectsWithTag("P1MineIcon");
+					foreach(GameObject icon in mineIcons)
 					{
-						Destroy(invinIcon3);
+						Destroy(icon);
 					}
 				}
 				if(powerUp == 4) {
@@ -190,10 +190,10 @@ public class JoystickController : MonoBehaviour {
      				effectAttackSpeed.transform.localScale = new Vector3 (3.33f, 3.33f, 3.33f);
 					
 					playerStatus.setPowerUp(0);
-					GameObject[] invinIcons4 = GameObject.FindGameObjectsWithTag("P1WeaponIcon");
-					foreach(GameObject invinIcon4 in invinIcons4)
+					GameObject[] weaponIcons = GameObject.FindGameObjectsWithTag("P1WeaponIcon");
+					foreach(GameObject icon in weaponIcons)
 					{
-						Destroy(invinIcon4);
+						Destroy(icon);
 					}
 				}
 				if(powerUp == 5) {
@@ -224,10 +224,10 @@ public class JoystickController : MonoBehaviour {
 				}
 				
 				playerStatus.setPowerUp(0);
-				GameObject[] invinIcons5 = GameObject.FindGameObjectsWithTag("P1EmpIcon");
-				foreach(GameObject invinIcon5 in invinIcons5)
+				GameObject[] empIcons = GameObject.FindGameObjectsWithTag("P1EmpIcon");
+				foreach(GameObject icon in empIcons)
 				{
-					Destroy(invinIcon5);
+					Destroy(icon);
 				}
 					
 				}
@@ -249,8 +249,6 @@ public class JoystickController : MonoBehaviour {
 			// keeps the last heading and avoids a zero look vector.
 			if (Input.GetAxis ("L_XAxis_1") != 0 || Input.GetAxis ("L_YAxis_1") != 0)
 			{
-				float lookX = Input.GetAxis ("L_XAxis_1");
-    			float lookZ = Input.GetAxis ("L_YAxis_1"); 
 	 		    LookAngle = new Vector3(Input.GetAxis ("L_XAxis_1"), 0, Input.GetAxis ("L_YAxis_1"));
     			this.transform.localRotation = Quaternion.LookRotation(LookAngle);
 				

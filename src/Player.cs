@@ -38,13 +38,11 @@ public class Player : MonoBehaviour
 						// The plane is horizontal at the ship's height; when a click ray misses
 						// it, the target and heading are left unchanged.
 						if (playerPlane.Raycast (RayCast, out HitDist)) {
-								// where you ray is colliding on plane
-								Vector3 TargetPoint = RayCast.GetPoint (HitDist);
 								//get the point where the click is, with hit distance
 								TargetPosition = RayCast.GetPoint (HitDist);
 								// The ship turns instantly to face the click; there is no smooth
 								// turn.
-								Quaternion TargetRotation = Quaternion.LookRotation (TargetPoint - transform.position);
+								Quaternion TargetRotation = Quaternion.LookRotation (TargetPosition - transform.position);
 								PlayerTransform.rotation = TargetRotation;
 						}
 				}

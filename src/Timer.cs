@@ -51,36 +51,36 @@ public class Timer : MonoBehaviour
 			//Generates random integer
 			int value = Random.Range(1, 11);
 			
-			//Makes a placeholder
-			Vector3 temp = newScript.getPowerUpSpawn ();
+			//Picks a spawn point
+			Vector3 spawnPoint = newScript.getPowerUpSpawn ();
 		 if (Time.time - timeStamp > 1) 
 			//Powerup 1
 			{
 				if ((value >= 1) && (value <= 3))
 				{
 					GameObject clone = Instantiate(powerUps[0]) as GameObject;
-					clone.transform.position = temp;
+					clone.transform.position = spawnPoint;
 				}
 				
 				//Powerup 2
 				else if ((value == 4) || (value == 5))
 				{
 					GameObject clone = Instantiate (powerUps [1]) as GameObject;
-					clone.transform.position = temp;
+					clone.transform.position = spawnPoint;
 				}
 				
 				//Powerup 4
 				else if ((value == 8) || (value == 9))
 				{
 					GameObject clone = Instantiate(powerUps[3]) as GameObject;
-					clone.transform.position = temp;
+					clone.transform.position = spawnPoint;
 				}
 				
 				//Powerup 5
 				else if ((value == 10) || (value == 11))
 				{
 					GameObject clone = Instantiate(powerUps[4]) as GameObject;
-					clone.transform.position = temp;
+					clone.transform.position = spawnPoint;
 				}
 				// Updated even when no power-up spawned, which still uses up that second.
 				timeStamp = Time.time;
