@@ -59,9 +59,9 @@ public class GameSelectButtonBehavior : MonoBehaviour {
 		}
 		if(startGame)
 		{
-			GameObject temp1 = GameObject.FindGameObjectWithTag("MapSelect");
-			MapSelectMenu script1 = (MapSelectMenu)(temp1.GetComponent(typeof(MapSelectMenu)));
-			int currentMap = script1.getMap();
+			GameObject temp = GameObject.FindGameObjectWithTag("MapSelect");
+			MapSelectMenu script = (MapSelectMenu)(temp.GetComponent(typeof(MapSelectMenu)));
+			int currentMap = script.getMap();
 			// Maps 1 to 3 load their scenes; any other map number leaves the start button doing
 			// nothing.
 			if(currentMap == 1)

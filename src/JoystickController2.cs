@@ -178,8 +178,8 @@ public class JoystickController2 : MonoBehaviour
                     case 1:
 						playerStatus.addHealth(20);
                         playerStatus.setPowerUp(0);
-                        GameObject[] p2Icons = GameObject.FindGameObjectsWithTag("P2HealthIcon");
-                        foreach (GameObject icon in p2Icons)
+                        GameObject[] healthIcons = GameObject.FindGameObjectsWithTag("P2HealthIcon");
+                        foreach (GameObject icon in healthIcons)
                         {
                             Destroy(icon);
                         }
@@ -191,14 +191,14 @@ public class JoystickController2 : MonoBehaviour
                         counting = true;
                         timedPU = INVINCIBLE;
 						playerStatus.setInvincible();
-						GameObject temp = Instantiate(playerStatus.getShieldEffect(), 
+						GameObject effectShield = Instantiate(playerStatus.getShieldEffect(), 
 						                                          this.gameObject.transform.position,
 						                                          this.gameObject.transform.rotation) as GameObject;
 						
 						// Parented so the effect follows the ship. The scale set next is local, so
 						// it is relative to the ship's scale.
-						temp.transform.parent = this.gameObject.transform;			
-						temp.transform.localScale = new Vector3(10f, 7f, 10f);
+						effectShield.transform.parent = this.gameObject.transform;			
+						effectShield.transform.localScale = new Vector3(10f, 7f, 10f);
 						
 
                         playerStatus.setPowerUp(0);
@@ -228,13 +228,13 @@ public class JoystickController2 : MonoBehaviour
                         counting = true;
                         timedPU = ATTACK_SPEED;
                         fireRate = .1f;
-						GameObject temp4 = Instantiate(playerStatus.getAttackEffect(), 
+						GameObject effectAttackSpeed = Instantiate(playerStatus.getAttackEffect(), 
 						                                          this.gameObject.transform.position,
 						                                          this.gameObject.transform.rotation) as GameObject;
 						
-						temp4.transform.parent = this.gameObject.transform;
+						effectAttackSpeed.transform.parent = this.gameObject.transform;
 						
-						temp4.transform.localScale = new Vector3(3.33f, 3.33f, 3.33f);
+						effectAttackSpeed.transform.localScale = new Vector3(3.33f, 3.33f, 3.33f);
 						
                         playerStatus.setPowerUp(0);
                         GameObject[] weaponIcons = GameObject.FindGameObjectsWithTag("P2WeaponIcon");
@@ -306,9 +306,9 @@ public class JoystickController2 : MonoBehaviour
     {
         // Also searches inactive children and this object itself. Returns the first match by name,
         // or null.
-        Component[] cp = this.GetComponentsInChildren(typeof(Transform), true);
+        Component[] children = this.GetComponentsInChildren(typeof(Transform), true);
 
-        foreach (Transform t in cp)
+        foreach (Transform t in children)
         {
             if (t.gameObject.name == name)
             {

@@ -206,8 +206,8 @@ public class MouseController : MonoBehaviour
 				if(opponent!= null && opponent.tag!=player)
 					opponent.rigidbody.Sleep();
 				playerStatus.setPowerUp(0);
-					GameObject[] destroyMines = GameObject.FindGameObjectsWithTag("P" + player[6] + "EmpIcon");
-					foreach (GameObject go in destroyMines){
+					GameObject[] destroyEmp = GameObject.FindGameObjectsWithTag("P" + player[6] + "EmpIcon");
+					foreach (GameObject go in destroyEmp){
 						Destroy(go);
 					}
 					

@@ -23,69 +23,69 @@ public class ShipSelectPlayerControllerLabel : MonoBehaviour
 	{
 		if (p1)
 		{
-			TextMesh testt = (TextMesh)GetComponent(typeof(TextMesh));
+			TextMesh label = (TextMesh)GetComponent(typeof(TextMesh));
 			if (NewGameScript.Player1Controls == 2)
 			{
-				testt.text = "Mouse";
+				label.text = "Mouse";
 			}
 			else if (NewGameScript.Player1Controls == 3)
 			{
-				testt.text = "Joystick 1";
+				label.text = "Joystick 1";
 			}
 			else if (NewGameScript.Player1Controls == 4)
 			{
-				testt.text = "Computer";
+				label.text = "Computer";
 			}
 		}
 		
 		if (p2)
 		{
-			TextMesh testt = (TextMesh)GetComponent(typeof(TextMesh));
+			TextMesh label = (TextMesh)GetComponent(typeof(TextMesh));
 			if (NewGameScript.Player2Controls == 2)
 			{
-				testt.text = "Mouse";
+				label.text = "Mouse";
 			}
 			else if (NewGameScript.Player2Controls == 3)
 			{
-				testt.text = "Joystick 2";
+				label.text = "Joystick 2";
 			}
 			else if (NewGameScript.Player2Controls == 4)
 			{
-				testt.text = "Computer";
+				label.text = "Computer";
 			}
 		}
 		
 		if (p3)
 		{
-			TextMesh testt = (TextMesh)GetComponent(typeof(TextMesh));
+			TextMesh label = (TextMesh)GetComponent(typeof(TextMesh));
 			if (NewGameScript.Player3Controls == 2)
 			{
-				testt.text = "Mouse";
+				label.text = "Mouse";
 			}
 			else if (NewGameScript.Player3Controls == 3)
 			{
-				testt.text = "Joystick 3";
+				label.text = "Joystick 3";
 			}
 			else if (NewGameScript.Player3Controls == 4)
 			{
-				testt.text = "Computer";
+				label.text = "Computer";
 			}
 		}
 		
 		if (p4)
 		{
-			TextMesh testt = (TextMesh)GetComponent(typeof(TextMesh));
+			TextMesh label = (TextMesh)GetComponent(typeof(TextMesh));
 			if (NewGameScript.Player4Controls == 2)
 			{
-				testt.text = "Mouse";
+				label.text = "Mouse";
 			}
 			else if (NewGameScript.Player4Controls == 3)
 			{
-				testt.text = "Joystick 4";
+				label.text = "Joystick 4";
 			}
 			else if (NewGameScript.Player4Controls == 4)
 			{
-				testt.text = "Computer";
+				label.text = "Computer";
 			}
 		}
 	}
