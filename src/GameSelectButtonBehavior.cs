@@ -36,8 +36,8 @@ public class GameSelectButtonBehavior : MonoBehaviour {
 		if (timed)
 		{
 			// Requires an object tagged "GameSelect" that has a GameSelectMenu component.
-			GameObject temp = GameObject.FindGameObjectWithTag("GameSelect");
-			GameSelectMenu script = (GameSelectMenu)(temp.GetComponent(typeof(GameSelectMenu)));
+			GameObject gameSelect = GameObject.FindGameObjectWithTag("GameSelect");
+			GameSelectMenu script = (GameSelectMenu)(gameSelect.GetComponent(typeof(GameSelectMenu)));
 			// Game types are 1 for timed, 2 for points and 3 for stock; resetGameVariable runs
 			// after the type is set.
 			script.setGameType(1);
@@ -45,22 +45,22 @@ public class GameSelectButtonBehavior : MonoBehaviour {
 		}
 		if (point)
 		{
-			GameObject temp = GameObject.FindGameObjectWithTag("GameSelect");
-			GameSelectMenu script = (GameSelectMenu)(temp.GetComponent(typeof(GameSelectMenu)));
+			GameObject gameSelect = GameObject.FindGameObjectWithTag("GameSelect");
+			GameSelectMenu script = (GameSelectMenu)(gameSelect.GetComponent(typeof(GameSelectMenu)));
 			script.setGameType(2);
 			script.resetGameVariable();
 		}
 		if (stock)
 		{
-			GameObject temp = GameObject.FindGameObjectWithTag("GameSelect");
-			GameSelectMenu script = (GameSelectMenu)(temp.GetComponent(typeof(GameSelectMenu)));
+			GameObject gameSelect = GameObject.FindGameObjectWithTag("GameSelect");
+			GameSelectMenu script = (GameSelectMenu)(gameSelect.GetComponent(typeof(GameSelectMenu)));
 			script.setGameType(3);
 			script.resetGameVariable();
 		}
 		if(startGame)
 		{
-			GameObject temp = GameObject.FindGameObjectWithTag("MapSelect");
-			MapSelectMenu script = (MapSelectMenu)(temp.GetComponent(typeof(MapSelectMenu)));
+			GameObject mapSelect = GameObject.FindGameObjectWithTag("MapSelect");
+			MapSelectMenu script = (MapSelectMenu)(mapSelect.GetComponent(typeof(MapSelectMenu)));
 			int currentMap = script.getMap();
 			// Maps 1 to 3 load their scenes; any other map number leaves the start button doing
 			// nothing.
@@ -77,26 +77,26 @@ public class GameSelectButtonBehavior : MonoBehaviour {
 		}
 		if (addValue)
 		{
-			GameObject temp = GameObject.FindGameObjectWithTag("GameSelect");
-			GameSelectMenu script = (GameSelectMenu)(temp.GetComponent(typeof(GameSelectMenu)));
+			GameObject gameSelect = GameObject.FindGameObjectWithTag("GameSelect");
+			GameSelectMenu script = (GameSelectMenu)(gameSelect.GetComponent(typeof(GameSelectMenu)));
 			script.incrementVariable();
 		}
 		if (minusValue)
 		{
-			GameObject temp = GameObject.FindGameObjectWithTag("GameSelect");
-			GameSelectMenu script = (GameSelectMenu)(temp.GetComponent(typeof(GameSelectMenu)));
+			GameObject gameSelect = GameObject.FindGameObjectWithTag("GameSelect");
+			GameSelectMenu script = (GameSelectMenu)(gameSelect.GetComponent(typeof(GameSelectMenu)));
 			script.decrementVariable();
 		}
 		if (nextMap)
 		{
-			GameObject temp = GameObject.FindGameObjectWithTag("MapSelect");
-			MapSelectMenu script = (MapSelectMenu)(temp.GetComponent(typeof(MapSelectMenu)));
+			GameObject mapSelect = GameObject.FindGameObjectWithTag("MapSelect");
+			MapSelectMenu script = (MapSelectMenu)(mapSelect.GetComponent(typeof(MapSelectMenu)));
 			script.incrementMap();
 		}
 		if (previousMap)
 		{
-			GameObject temp = GameObject.FindGameObjectWithTag("MapSelect");
-			MapSelectMenu script = (MapSelectMenu)(temp.GetComponent(typeof(MapSelectMenu)));
+			GameObject mapSelect = GameObject.FindGameObjectWithTag("MapSelect");
+			MapSelectMenu script = (MapSelectMenu)(mapSelect.GetComponent(typeof(MapSelectMenu)));
 			script.decrementMap();
 		}
 	}

@@ -242,27 +242,27 @@ public class JoystickController3 : MonoBehaviour
                         }
                         break;
                     case 5:
-                        GameObject obj = GameObject.FindGameObjectWithTag("Player1");
+                        GameObject other = GameObject.FindGameObjectWithTag("Player1");
                         // Puts every other player's rigidbody to sleep. It stays put until a force
                         // or a collision wakes it.
-                        if (obj != null && obj.tag != player)
+                        if (other != null && other.tag != player)
                         {
-                            obj.rigidbody.Sleep();
+                            other.rigidbody.Sleep();
                         }
-                        obj = GameObject.FindGameObjectWithTag("Player2");
-                        if (obj != null && obj.tag != player)
+                        other = GameObject.FindGameObjectWithTag("Player2");
+                        if (other != null && other.tag != player)
                         {
-                            obj.rigidbody.Sleep();
+                            other.rigidbody.Sleep();
                         }
-                        obj = GameObject.FindGameObjectWithTag("Player3");
-                        if (obj != null && obj.tag != player)
+                        other = GameObject.FindGameObjectWithTag("Player3");
+                        if (other != null && other.tag != player)
                         {
-                            obj.rigidbody.Sleep();
+                            other.rigidbody.Sleep();
                         }
-                        obj = GameObject.FindGameObjectWithTag("Player4");
-                        if (obj != null && obj.tag != player)
+                        other = GameObject.FindGameObjectWithTag("Player4");
+                        if (other != null && other.tag != player)
                         {
-                            obj.rigidbody.Sleep();
+                            other.rigidbody.Sleep();
                         }
 
                         playerStatus.setPowerUp(0);

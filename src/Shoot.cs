@@ -22,10 +22,10 @@ public class Shoot : MonoBehaviour
 	{
 		// Spawns 15 units along the local back axis, in this object's space, so rotation and scale
 		// apply.
-		GameObject tempBullet = Instantiate(projectile, transform.TransformPoint(Vector3.forward * -15), transform.rotation) as GameObject;
+		GameObject bullet = Instantiate(projectile, transform.TransformPoint(Vector3.forward * -15), transform.rotation) as GameObject;
 			// The projectile takes the shooter's tag.
-			tempBullet.tag = gameObject.transform.tag;
+			bullet.tag = gameObject.transform.tag;
 		
-			Destroy(tempBullet, secondsUntilProjectileIsDestroyed);
+			Destroy(bullet, secondsUntilProjectileIsDestroyed);
 	}
 }
